@@ -6,19 +6,19 @@ exe=$PWD/src/update/bin/Release/net48/update.exe
 log=$(dirname "$exe")/log.txt
 pass=0 fail=0
 check() { if eval "$2"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
-run() { MONO_IOMAP=all mono "$exe" "$@"; }
+run() { MONO_IOMAP=all mono "$exe" "$@"; rc=$?; }
 cd "$(mktemp -d)"
 
 echo new > n; echo old > o; rm -f "$log"
-run n o; rc=$?
+run n o
 check "OLD exists: copied over, NEW deleted, logged" '[ $rc = 0 ] && [ "$(cat o)" = new ] && [ ! -e n ] && grep -q "all done" "$log"'
 rm -f o; echo new > n
-run n o; rc=$?
+run n o
 check "OLD missing: NEW moved" '[ $rc = 0 ] && [ "$(cat o)" = new ] && [ ! -e n ]'
 echo old > o
-run missing o; rc=$?
+run missing o
 check "NEW missing: exit 1, OLD untouched" '[ $rc = 1 ] && [ "$(cat o)" = old ]'
-run o; rc=$?
+run o
 check "one argument: exit 1" '[ $rc = 1 ]'
 
 echo "$pass passed, $fail failed"
